@@ -1,0 +1,9 @@
+using IxneLio.Core.Client;
+
+namespace IxneLio.ClickUp;
+
+public sealed class ClickUpOptions
+{
+    public CachingOptions? CachingOptions { get; set; }
+    public string APIToken { get; set; } = string.Empty;
+}
