@@ -5,6 +5,9 @@ using IxneLio.ClickUp;
 using IxneLio.ClickUp.Extensions;
 using IxneLio.ClickUp.Helpers;
 using IxneLio.ClickUp.Models.Entities;
+using IxneLio.ClickUp.Models.Entities.Folders;
+using IxneLio.ClickUp.Models.Entities.Lists;
+using IxneLio.ClickUp.Models.Entities.Spaces;
 using IxneLio.ClickUp.Models.Requests;
 using IxneLio.Core;
 using IxneLio.Core.Http;
@@ -16,7 +19,7 @@ const string StandInToken = "pk_example";
 var api = new ClickUpApiStandIn(StandInToken);
 var spaceId = api.AddSpace("team1", "Product", ("to do", "open"), ("in progress", "custom"), ("complete", "closed"));
 var folderId = api.AddFolder(spaceId, "Roadmap");
-api.AddList(folderId, "Sprint");
+var listId = new ClickUpListId(api.AddList(folderId, "Sprint"));
 
 var services = new ServiceCollection();
 services.AddSingleton<IConfiguration>(new ConfigurationBuilder()
@@ -35,16 +38,14 @@ TResult Show<TResult>(string call, TResult result) where TResult : HttpClientRes
     return result;
 }
 
-var space = Show("spaces of team1", await client.Spaces.GetAllByTeamIdAsync(new ClickUpTeamId("team1")))?.Data?.FirstOrDefault();
-Show("space", await client.Spaces.GetAsync(space?.Id ?? new(spaceId)));
-var folder = Show("folders of the space", await client.Folders.GetAllBySpaceIdAsync(space?.Id ?? new(spaceId)))?.Data?.FirstOrDefault();
-var list = Show("lists of the folder", await client.Lists.GetAllByFolderIdAsync(folder?.Id ?? new(folderId))).Data?.FirstOrDefault();
-if (list?.Id is null)
-    return 1;
-Show("list", await client.Lists.GetAsync(list.Id));
+Show("spaces of team1", await client.Spaces.GetAllByTeamIdAsync(new ClickUpTeamId("team1")));
+Show("space", await client.Spaces.GetAsync(new ClickUpSpaceId(spaceId)));
+Show("folders of the space", await client.Folders.GetAllBySpaceIdAsync(new ClickUpSpaceId(spaceId)));
+Show("lists of the folder", await client.Lists.GetAllByFolderIdAsync(new ClickUpFolderId(folderId)));
+Show("list", await client.Lists.GetAsync(listId));
 
-var task = Show("create task", await client.Tasks.CreateAsync(list.Id, new CreateTask { Name = args.FirstOrDefault() ?? "Try the ClickUp module" }))?.Data;
-Show("tasks of the list", await client.Tasks.GetAllAsync(list.Id));
+var task = Show("create task", await client.Tasks.CreateAsync(listId, new CreateTask { Name = args.FirstOrDefault() ?? "Try the ClickUp module" }))?.Data;
+Show("tasks of the list", await client.Tasks.GetAllAsync(listId));
 if (task?.Id is null)
     return 1;
 Show("update task", await client.Tasks.UpdateAsync(task.Id, new UpdateTask { Status = "in progress" }));

@@ -167,7 +167,7 @@ public sealed class ClickUpApiStandIn(string token) : HttpMessageHandler
         JObject attachment = [];
         foreach (var file in files)
         {
-            var id = (++_lastId).ToString();
+            var id = NextId();
             var name = file.Headers.ContentDisposition!.FileName!.Trim('"');
             var url = $"{uri.Scheme}://{uri.Authority}/attachments/{id}/{Uri.EscapeDataString(name)}";
             attachment = new JObject
@@ -185,11 +185,13 @@ public sealed class ClickUpApiStandIn(string token) : HttpMessageHandler
 
     private string Add(Dictionary<string, Item> items, string parent, JObject json)
     {
-        var id = (++_lastId).ToString();
+        var id = NextId();
         json.AddFirst(new JProperty("id", id));
         items[id] = new Item(parent, json);
         return id;
     }
+
+    private string NextId() => (++_lastId).ToString();
 
     private static Item Get(Dictionary<string, Item> items, string id) =>
         items.TryGetValue(id, out var item) ? item : throw new ApiError(HttpStatusCode.NotFound, "Not found: " + id, "ITEM_404");
