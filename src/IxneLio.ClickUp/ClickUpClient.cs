@@ -58,10 +58,10 @@ public sealed class ClickUpClient : BaseAuthClient, IClickUpClient
         
         foreach (var item in attachment.Attachments)
         {
-            var ct = new StreamContent(item.File);
-            ct.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue(item.ContentType);
+            var fileContent = new StreamContent(item.File);
+            fileContent.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue(item.ContentType);
             
-            content.Add(ct, "attachment", item.FileName);
+            content.Add(fileContent, "attachment", item.FileName);
         }
 
         request.Content = content;

@@ -78,13 +78,13 @@ public static class CommentToHtml
                 
                 if(part.Attributes.Bold.HasValue)
                     if(part.Attributes.Bold.Value) 
-                        sb.AppendFormat($"<strong style='font-weight:900; font-size:14px; color: var(--bs-body-color);'>");
+                        sb.Append("<strong style='font-weight:900; font-size:14px; color: var(--bs-body-color);'>");
 
                 sb.Append(WebUtility.HtmlEncode(part.Text));
                 
                 if(part.Attributes.Bold.HasValue)
                     if(part.Attributes.Bold.Value) 
-                        sb.Append($"</strong>");
+                        sb.Append("</strong>");
                 sequentialNewlines = 0;
             }
         }
